@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -266,6 +265,8 @@ namespace NovelPrinter
             if (objFontDialog.ShowDialog() != DialogResult.Cancel)
             {
                 m_aryObjFont[nTargetFontIndex] = objFontDialog.Font;
+                // 選んだフォントを現在のプリセットに反映する
+                CreateFontSetting();
             }
 
         }
@@ -452,6 +453,8 @@ namespace NovelPrinter
         {
             m_objPrintPreviewDialog2.WindowState = FormWindowState.Maximized;
             //最小化されていたらこれでは動作しない　何度か実行すると使える
+            // Mono は共有の印刷オブジェクトに1度目のプレビュー用コントローラを残すので、外してから表示する
+            m_objPrintPreviewDialog2.Document.PrintController = null;
             m_objPrintPreviewDialog2.ShowDialog();
             m_objPrintPreviewDialog2.Activate();
         }

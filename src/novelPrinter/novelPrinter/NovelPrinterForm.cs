@@ -48,7 +48,8 @@ namespace NovelPrinter
                 MarginRightBox.TextChanged += Field_Changed;
                 ViewTitleCheckBox.CheckStateChanged += Field_Changed;
                 ViewPageNumberCheckBox.CheckStateChanged += Field_Changed;
-                SelectPresetBox.TextChanged += SelectPresetBox_Changed;
+                // Mono はドロップダウンリストの選択変更で TextChanged を起こさないため、選択変更で受ける
+                SelectPresetBox.SelectedIndexChanged += SelectPresetBox_Changed;
 
                 CreatePresetDropDown();
 
