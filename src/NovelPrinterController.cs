@@ -581,7 +581,7 @@ namespace NovelPrinter
         /// </summary>
         private void AnalyzeTag()
         {
-            if (m_strFileString.Substring(m_nPrintingPosition, 6) == "<ruby>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "<ruby>", 0, 6) == 0)
             {
                 m_dRubyBaseStartIndex = m_dLettersCount;
                 m_bRubyTag = true;
@@ -589,14 +589,14 @@ namespace NovelPrinter
                 return;
             }
 
-            if (m_strFileString.Substring(m_nPrintingPosition, 7) == "</ruby>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "</ruby>", 0, 7) == 0)
             {
                 m_bRubyTag = false;
                 m_nPrintingPosition += 7;
                 return;
             }
 
-            if (m_strFileString.Substring(m_nPrintingPosition, 4) == "<rt>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "<rt>", 0, 4) == 0)
             {
                 if (m_bRubyTag && m_bRtTag == false)
                 {
@@ -607,7 +607,7 @@ namespace NovelPrinter
                 }
             }
 
-            if (m_strFileString.Substring(m_nPrintingPosition, 5) == "</rt>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "</rt>", 0, 5) == 0)
             {
 
                 if (m_bRubyTag && m_bRtTag)
@@ -622,7 +622,7 @@ namespace NovelPrinter
 
 
             // 改ページタグ
-            if (m_strFileString.Substring(m_nPrintingPosition, 4) == "<np>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "<np>", 0, 4) == 0)
             {
                 m_bNpTag = true;
                 m_nPrintingPosition += 4;
@@ -630,7 +630,7 @@ namespace NovelPrinter
             }
 
             // フォント指定開始タグ
-            if (m_strFileString.Substring(m_nPrintingPosition, 6) == "<font>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "<font>", 0, 6) == 0)
             {
                 m_bFontTag = true;
                 m_nPrintingPosition += 6;
@@ -638,7 +638,7 @@ namespace NovelPrinter
             }
 
             // フォント指定終了タグ
-            if (m_strFileString.Substring(m_nPrintingPosition, 7) == "</font>")
+            if (String.CompareOrdinal(m_strFileString, m_nPrintingPosition, "</font>", 0, 7) == 0)
             {
                 m_bFontTag = false;
                 m_nPrintingPosition += 7;

@@ -43,6 +43,7 @@ namespace NovelPrinter.Tests
         [InlineData("あいうえ。", 4, 1, "", 2)]
         [InlineData("<ruby>あい<rt>ああああああ</rt></ruby>うえ", 4, 1, "", 1)]  // ruby text is not counted
         [InlineData("あ<np>い\nう", 4, 5, "", 2)]            // <np> ends the page after its line
+        [InlineData("あ<np>\nい<np>\n", 4, 5, "", 2)]        // a tag near the end of the text is still read
         public void PagesFollowTheLayoutRules(string strText, int nLetters, int nLines, string strHanging, int nExpectedPages)
         {
             LayOut(strText, nLetters, nLines, strHanging, out int nPages);
