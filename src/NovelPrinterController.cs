@@ -289,6 +289,12 @@ namespace NovelPrinter
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+
+                // 読めなかったフォントは既定のフォントにする（空のままだと表示や印刷で落ちる）
+                for (int i = 0; i < m_aryObjFont.Length; i++)
+                {
+                    if (m_aryObjFont[i] == null) m_aryObjFont[i] = Control.DefaultFont;
+                }
             }
 
         }
@@ -382,7 +388,7 @@ namespace NovelPrinter
                 objPrintDocument.PrinterSettings = m_objPrintDocumentForSelectPrinter.PrinterSettings;
                 objPrintDocument.DefaultPageSettings.Landscape = true;  //印刷方向を横向きに⇒縦向きに
 
-                // 用紙の余白設定  mm単位で指定した余白を0.01インチ単位の値に
+                // 用紙の余白設定  cm単位で指定した余白を0.01インチ単位の値に
                 objPrintDocument.DefaultPageSettings.Margins.Top = (int)(m_objSetting.m_dMarginTop * 0.4 * 100);
                 objPrintDocument.DefaultPageSettings.Margins.Bottom = (int)(m_objSetting.m_dMarginBottom * 0.4 * 100);
                 objPrintDocument.DefaultPageSettings.Margins.Left = (int)(m_objSetting.m_dMarginLeft * 0.4 * 100);
@@ -467,6 +473,8 @@ namespace NovelPrinter
         private void m_objPrintDocument_Print(object sender, PrintPageEventArgs e)
         {
 
+            // 前のページの印刷フォーマットを解放する
+            if (m_objStringFormat != null) m_objStringFormat.Dispose();
             m_objStringFormat = new StringFormat();
             m_objStringFormat.FormatFlags = StringFormatFlags.DirectionRightToLeft | StringFormatFlags.DirectionVertical; //縦書き、右から左へ
 

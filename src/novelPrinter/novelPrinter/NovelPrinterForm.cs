@@ -58,7 +58,8 @@ namespace NovelPrinter
             catch(Exception objException)
             {
                 MessageBox.Show(objException.Message);
-                Close();
+                // ハンドル作成前に閉じるとフォームが破棄され Application.Run で落ちるので、読み込み時に閉じる
+                this.Load += delegate { Close(); };
             }
         }
 
@@ -191,7 +192,7 @@ namespace NovelPrinter
 
             m_objNovelPrinterController.m_objSetting.m_objSettingPresets.Remove(objSettingPreset);
 
-            if(nIndex <= m_objNovelPrinterController.m_objSetting.m_objSettingPresets.Count())
+            if(nIndex >= m_objNovelPrinterController.m_objSetting.m_objSettingPresets.Count())
             {
                 m_objNovelPrinterController.m_objSetting.m_nSelectedPresetIndex = m_objNovelPrinterController.m_objSetting.m_objSettingPresets.Count() - 1;
             }
