@@ -766,23 +766,23 @@ namespace NovelPrinter
                 y += (e.MarginBounds.Bottom - e.MarginBounds.Top) / dLettersPerLine * m_objRuby[nIndex].m_dStartIndex;
 
                 // 行末までの高さ（Y座標を振る高さの最大値）を取得
-                double dRestOfL = (e.MarginBounds.Bottom - e.MarginBounds.Top) / dLettersPerLine * (m_objRuby[nIndex].m_dEndIndex - m_objRuby[nIndex].m_dStartIndex) / m_objRuby[nIndex].m_strRuby.Length; // 文字列の縦幅を文字数で分割して、一文字当たりのスペースを計算
+                double dRubyLetterHeight = (e.MarginBounds.Bottom - e.MarginBounds.Top) / dLettersPerLine * (m_objRuby[nIndex].m_dEndIndex - m_objRuby[nIndex].m_dStartIndex) / m_objRuby[nIndex].m_strRuby.Length; // 文字列の縦幅を文字数で分割して、一文字当たりのスペースを計算
 
                 // ルビを付けたい文字列領域の縦幅を文字列長で割ると、一文字当たりの領域が分かる
                 // 現在位置への移動完了！
 
                 // ルビを振りたい文字列の高さ
-                double dEndStringHeight = e.Graphics.MeasureString("あ", m_aryObjFont[0]).Height * (m_objRuby[nIndex].m_dEndIndex - m_objRuby[nIndex].m_dStartIndex);
+                double dBaseStringHeight = e.Graphics.MeasureString("あ", m_aryObjFont[0]).Height * (m_objRuby[nIndex].m_dEndIndex - m_objRuby[nIndex].m_dStartIndex);
 
                 // ルビを振るルビ文字の高さの合計
-                double dStartStringHeight = e.Graphics.MeasureString("あ", m_aryObjFont[2]).Height * m_objRuby[nIndex].m_strRuby.Length;
+                double dRubyStringHeight = e.Graphics.MeasureString("あ", m_aryObjFont[2]).Height * m_objRuby[nIndex].m_strRuby.Length;
 
                 // ルビ文字本体の列より、高さが大きい場合は　印刷Y座標を補正する値　に負値を指定。　（行末または行頭からはみ出ないように)
                 double dYValue = 0;
-                if (dStartStringHeight > dEndStringHeight)
+                if (dRubyStringHeight > dBaseStringHeight)
                 {
                     // 指定文字範囲より、印字文字が長くて領域Y座標からはみ出る場合は行頭に移動する
-                    dYValue = -(dStartStringHeight - dEndStringHeight) / 2;
+                    dYValue = -(dRubyStringHeight - dBaseStringHeight) / 2;
                 }
 
                 // 印刷プロパティのルビ分List分だけループする
@@ -794,7 +794,7 @@ namespace NovelPrinter
                     //     +1/4M文字右　　　　　　　　　　（指定領域のX座標）
                     //     -10　　　　　　　　　　　　　　（上マージン）
 
-                    double xRubyDrawingX = x + e.Graphics.MeasureString("あ", m_aryObjFont[0]).Width / 4 - 10;
+                    double dRubyDrawingX = x + e.Graphics.MeasureString("あ", m_aryObjFont[0]).Width / 4 - 10;
 
                     // ルビ印刷座標には
                     //     代入したン文字上　　　　　　　　（指定領域の印字Y座標）
@@ -804,18 +804,18 @@ namespace NovelPrinter
 
                     // ルビの文字高さが、指定領域の高さより高い場合は　印刷YにはみでるY座標を補正する値を加算する
                     // ルビ文字の文字高さのほうが高かったらルビをはみ出して印刷された部分ｗ行の文字幅を増やしてルビのはみ出し部分だけ文字を下にずらす
-                    if (dRestOfL > e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height)
+                    if (dRubyLetterHeight > e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height)
                     {
-                        dRubyDrawingY += (dRestOfL - e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height) / 2;
+                        dRubyDrawingY += (dRubyLetterHeight - e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height) / 2;
                     }
                     else
                     {
-                        dRestOfL = e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height;
+                        dRubyLetterHeight = e.Graphics.MeasureString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2]).Height;
                     }
 
                     // ルビの文字数分請ループするたびに　でyを予め計算しておいた値に＋増やしていく
-                    e.Graphics.DrawString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2], Brushes.Black, (int)xRubyDrawingX, (int)dRubyDrawingY, m_objStringFormat);
-                    y += dRestOfL;
+                    e.Graphics.DrawString(m_objRuby[nIndex].m_strRuby[i].ToString(), m_aryObjFont[2], Brushes.Black, (int)dRubyDrawingX, (int)dRubyDrawingY, m_objStringFormat);
+                    y += dRubyLetterHeight;
                 }
                 // ほんでルビのプリント終わったらｙを通常の行空白対応分＋印刷の上マージンに戻す
                 y = e.MarginBounds.Top;
