@@ -130,7 +130,6 @@ namespace NovelPrinter
         private void ReadSetting()
         {
             // 印刷設定をセットする
-            m_objSetting = new Setting();
             XmlSerializer objSerializer = new XmlSerializer(typeof(Setting));
             FileStream objXMLFile = new FileStream(m_strSettingFileName, FileMode.Open);
             m_objSetting = (Setting)objSerializer.Deserialize(objXMLFile);
@@ -483,7 +482,6 @@ namespace NovelPrinter
 
 
             double x = e.MarginBounds.Right;                                                    // 改行の時以外で、変わっていかないやつ
-            double y = e.MarginBounds.Top;                                                      // Line毎にループして増えていくやつ
 
 
             m_bNpTag = false;
