@@ -335,9 +335,9 @@ namespace NovelPrinter
         /// </summary>
         public void CreateFontSetting()
         {
-            string[] aryFontString = new string[4];
+            string[] aryFontString = new string[m_aryObjFont.Length];
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < m_aryObjFont.Length; i++)
             {
                 int nBold = 0;
                 if (m_aryObjFont[i].Bold) nBold = 1;
